@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HeliAI : MonoBehaviour {
+	[System.NonSerialized]
+	public static bool heliEnemiesJumpOut;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SecondView : MonoBehaviour {
+	[System.NonSerialized]
+	public static bool cameraChangeDeath;
+}
