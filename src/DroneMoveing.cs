@@ -17,5 +17,18 @@ public class DroneMoveing : MonoBehaviour {
 	}
 	
 	public void OnGUI () {	
+		// The drone button sits in the right-hand strip that Drone leaves free of strikes, and is
+		// offered once, during live play.
+		if(!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed && !GameControllerScript.gameOver && !isDrop)
+		{
+			if(GUI.Button(new Rect(Screen.width-90, Screen.height*0.35f, 80, 80), dropDoneBtn))
+			{
+				isDrop = true;
+				GunScript.isDroneView = true;
+				GunScript.isDroneActive = true;
+				gamePlayCamObj.SetActive(true);
+				defaultCam.SetActive(false);
+			}
+		}
 	}
 }

@@ -56,8 +56,8 @@ public class EnemyTankActivewaypointclear : MonoBehaviour {
                               Screen.height*0.15f , Screen.height*0.196f) ,
                           Restart,mySkin.customStyles[3]))
             {
-                // Restart loads scene index 2, so the build order must keep the game scene there.
-                Application.LoadLevel(2);
+                // Scene 1 is game play.
+                Application.LoadLevel(1);
             }
         }
         if(isNextBox){

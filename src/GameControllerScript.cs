@@ -223,6 +223,7 @@ public class GameControllerScript : MonoBehaviour
 		xpPoint = 0;
 		xpEarn = 0;
 		EnemyBulletCollision.isPlayerDestroyed = false;
+		EnemyTankActivewaypointclear.LastWaveClear = false;
 		this.LoadMyResources();
 		// The pause button is a square one twelfth of the screen width, inset half its width from
 		// the right edge. On a 1280-wide screen that gives width 106, x = 1280 - 106 - 53 = 1121

@@ -186,9 +186,8 @@ public class MainMenuUI : MonoBehaviour
 		this.arrowButtonHeight = (int)((float)this.helpImageHeight / 1.5f);
 		this.arrowButtonX = 0;
 		this.arrowButtonY = this.helpImageY + this.helpImageHeight / 2 - this.arrowButtonHeight / 2;
-		// isSoundOff mirrors the saved "Sound Status": it is true when that value is "True". It
-		// starts true regardless of what is saved.
-		isSoundOff = true;
+		// isSoundOff mirrors the saved "Sound Status": it is true when that value is "True".
+		isSoundOff = PlayerPrefs.GetString("Sound Status") == "True";
 	}
 
 	public virtual void Update()

@@ -17,6 +17,7 @@ public class TankCollision  : MonoBehaviour
 	private  static  int tankDestroyCount=0;
 	public  static  bool isMachineDestroy = false;
 	private  static  int rocketLanucherCollisionCount=0;	
+	GameObject cow;
 	
 	public virtual void Update()
 	{	
@@ -61,6 +62,7 @@ public class TankCollision  : MonoBehaviour
 			other.collider.gameObject.animation.Stop("pawR");
 			other.collider.gameObject.animation.Stop("idle1");
 			other.collider.gameObject.animation.Stop("Take001");
+			cow = other.collider.gameObject;
 			Invoke("Cowdeath",2.5f);
 			other.gameObject.GetComponent<PatrolJavaScript>().enabled=false;
 
@@ -160,9 +162,9 @@ public class TankCollision  : MonoBehaviour
  
 
 	 
-	 public virtual void Cowdeath(Collision other)
+	 public virtual void Cowdeath()
 	 {
-		 		other.collider.gameObject.animation.Stop("death");
+		 		cow.animation.Stop("death");
 				
 		 
 	 }
