@@ -82,7 +82,7 @@ public static class Scenes
         var wave2 = new GameObject("Wave 2");
         EnemyTank("Enemy1", wave1, Around(0, 45, 0), enemyBullet.rigidbody, tankShot);
         EnemyTank("Enemy2", wave1, Around(144, 45, 0), enemyBullet.rigidbody, tankShot);
-        EnemyTank("Enemy3", wave2, Around(90, 45, 0), enemyBullet.rigidbody, tankShot);
+        EnemyTank("Enemy3", wave2, Around(216, 45, 0), enemyBullet.rigidbody, tankShot);
         wave2.SetActive(false);
         var waves = new GameObject("Wave Manager").AddComponent<EnemyTankActivewaypointclear>();
         waves.tankArray = new[] { wave1, wave2 };
