@@ -36,16 +36,15 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; } = 0.02f;
         /// <summary>At 0, game time, invokes and waits stand still while OnGUI and input go on.</summary>
         public static float timeScale { get; set; } = 1f;
     }
 
     public static class Screen
     {
-        public static int width { get; private set; } = 1280;
-        public static int height { get; private set; } = 720;
-        public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
+        public static int width { get; } = 1280;
+        public static int height { get; } = 720;
     }
 
     /// <summary>Key/value pairs kept in a plain text file, one "key\tvalue" a line.</summary>
@@ -98,7 +97,7 @@ namespace UnityEngine
         }
     }
 
-    public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0, InversedLarge = 1, Small = 2, InversedSmall = 3 }
+    public enum AndroidActivityIndicatorStyle { Large }
 
     public static class Handheld
     {

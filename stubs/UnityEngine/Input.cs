@@ -5,9 +5,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum KeyCode { None, Escape, Space, Return, X, W, A, S, D, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, Escape, Space, X, W, A, S, D, UpArrow, DownArrow, LeftArrow, RightArrow }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Stationary }
 
     public struct Touch
     {

@@ -104,7 +104,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         internal bool awoken, started;
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         public Collider collider => gameObject.collider;
         public Rigidbody rigidbody => gameObject.rigidbody;
         public Animation animation => gameObject.animation;

@@ -32,7 +32,6 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public struct Ray
@@ -44,7 +43,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider?.transform;
     }
@@ -77,7 +75,7 @@ namespace UnityEngine
                 float t = along - (float)Math.Sqrt(c.radius * c.radius - miss);
                 if (t < 0 || t >= best) continue;
                 best = t;
-                hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = c };
+                hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, collider = c };
             }
             return hitInfo.collider != null;
         }
