@@ -89,13 +89,13 @@ public static class Host
         }
     }
 
-    /// <summary>A scene object's place, state and scripts, or a script class's static fields.</summary>
+    /// <summary>A scene object's place, state and scripts (a disabled one marked off), or a script class's static fields.</summary>
     static string Inspect(string name)
     {
         var go = Engine.SceneObjects().FirstOrDefault(g => g.name == name);
         if (go != null)
             return $"{name}: position {go.transform.position} rotation {go.transform.rotation.eulerAngles} active {go.activeInHierarchy} tag {go.tag} scripts " +
-                string.Join(", ", go.GetComponents(typeof(MonoBehaviour)).Select(c => c.GetType().Name));
+                string.Join(", ", go.GetComponents(typeof(MonoBehaviour)).Select(c => c.GetType().Name + (((Behaviour)c).enabled ? "" : " (off)")));
         var type = typeof(MainMenuUI).Assembly.GetType(name);
         if (type == null) return $"no object or script named {name}";
         return string.Join(Environment.NewLine, type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)

@@ -18,8 +18,8 @@ public class DroneMoveing : MonoBehaviour {
 	
 	public void OnGUI () {	
 		// The drone button sits in the right-hand strip that Drone leaves free of strikes, and is
-		// offered once, during live play.
-		if(!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed && !GameControllerScript.gameOver && !isDrop)
+		// offered once, during live play, and not on the win screen.
+		if(!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed && !GameControllerScript.gameOver && !isDrop && !EnemyTankActivewaypointclear.LastWaveClear)
 		{
 			if(GUI.Button(new Rect(Screen.width-90, Screen.height*0.35f, 80, 80), dropDoneBtn))
 			{

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Walks an animal on its patrol; the collision scripts switch it off when the animal dies.
+/// The animals' patrol script; the collision scripts switch it off when the animal dies. It holds
+/// nothing, as its callers only switch it off.
 /// </summary>
 [System.Serializable]
 public class PatrolJavaScript : MonoBehaviour {

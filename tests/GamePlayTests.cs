@@ -153,6 +153,7 @@ public class GamePlayTests : Play
         Do("wait 0.1");
         Assert.True(Shown("All Levels Clear"));
         Assert.False(Shown("pause"));
+        Assert.False(Shown("droneBtn"));
         Do("click 640 430", "wait 0.1");
         Assert.True(Logged("LoadLevel 1"));
         Assert.Equal(Vector3.zero, Player.position);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: audio that only logs what plays, animation states by clip name, particle emitters.
+// Stand-in for the Unity engine: audio that only logs what plays, animation states by clip name that log what plays and stops, particle emitters.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -39,14 +39,21 @@ namespace UnityEngine
         /// <summary>Made by the host: a state for a clip of that name.</summary>
         public void AddClip(string name) => states[name] = new AnimationState();
         public AnimationState this[string name] => states.TryGetValue(name, out var s) ? s : null;
-        /// <summary>Plays the clip and stops the others on its layer.</summary>
+        /// <summary>Plays the clip, logging the object and clip, and stops the others on its layer.</summary>
         public bool Play(string animation)
         {
             if (!states.TryGetValue(animation, out var state)) return false;
             foreach (var other in states.Values.Where(s => s.layer == state.layer)) other.playing = false;
+            Engine.Log($"Animation {gameObject.name}: {animation} plays");
             return state.playing = true;
         }
-        public void Stop(string name) { if (states.TryGetValue(name, out var s)) s.playing = false; }
+        /// <summary>Stops the clip; logs only when it was playing.</summary>
+        public void Stop(string name)
+        {
+            if (!states.TryGetValue(name, out var s) || !s.playing) return;
+            s.playing = false;
+            Engine.Log($"Animation {gameObject.name}: {name} stopped");
+        }
         public bool IsPlaying(string name) => states.TryGetValue(name, out var s) && s.playing;
 
         internal override void CopyFields(Component from, Dictionary<Object, Object> map)
