@@ -40,9 +40,8 @@ public class Drone : MonoBehaviour {
 				}
 			}
 			else{
-				// On non-Windows platforms this reads touch 0 every frame, so it expects at least
-				// one touch while the drone view is active.
-				if (a.Contains(Input.GetTouch(0).position))
+				// On non-Windows platforms this reads touch 0 while a finger is on the screen.
+				if (Input.touchCount > 0 && a.Contains(Input.GetTouch(0).position))
 				{
 					if (Input.GetTouch(0).phase == TouchPhase.Began)
 					{
@@ -75,16 +74,15 @@ public class Drone : MonoBehaviour {
 			// strike.
 			isHiting = false;
 			GunScript.isDroneActive = false;
-			// Uses hit from the last successful raycast; a tap that misses every collider still
-			// reaches this check with the old hit.
-			if(hit.collider.gameObject.tag == "MachineGun" ||
+			// A tap that misses every collider leaves hit empty, so it takes the miss branch.
+			if(hit.collider != null && (hit.collider.gameObject.tag == "MachineGun" ||
 			   hit.collider.gameObject.tag == "MachineGun2" ||
 				hit.collider.gameObject.tag == "MachineGun3" ||
 				hit.collider.gameObject.tag == "MachineGun4" ||
 				hit.collider.gameObject.tag == "MachineGun5" ||
 				hit.collider.gameObject.tag == "MachineGun6" ||
 				hit.collider.gameObject.tag == "MachineGun7" ||
-				hit.collider.gameObject.tag == "MachineGun8"){
+				hit.collider.gameObject.tag == "MachineGun8")){
 				isTime = true;
 				GameObject droneExp =  (GameObject)Instantiate (droneExplosion, hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);
@@ -92,7 +90,7 @@ public class Drone : MonoBehaviour {
 				// add to none.
 				GameControllerScript.machineGunDestroyedCount++;
 			}
-			else if(	hit.collider.gameObject.tag == "Enemy1" ||
+			else if(hit.collider != null && (	hit.collider.gameObject.tag == "Enemy1" ||
 			   hit.collider.gameObject.tag == "Enemy2" ||
 					hit.collider.gameObject.tag == "Enemy3" ||
 					hit.collider.gameObject.tag == "Enemy4" ||
@@ -104,12 +102,12 @@ public class Drone : MonoBehaviour {
 					hit.collider.gameObject.tag == "Enemy10" ||
 					hit.collider.gameObject.tag == "Enemy11" ||
 					hit.collider.gameObject.tag == "Enemy12" 
-			        ){
+			        )){
 				isTime = true;
 				GameObject droneExp =  (GameObject)Instantiate (droneExplosion, hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);
 				GameControllerScript.tankDestroyedCount++;
-			}else if(
+			}else if(hit.collider != null && (
 				hit.collider.gameObject.tag == "CannonNormal1"||
 				hit.collider.gameObject.tag == "CannonNormal2"||
 				hit.collider.gameObject.tag == "CannonNormal3"||
@@ -127,7 +125,7 @@ public class Drone : MonoBehaviour {
 				hit.collider.gameObject.tag == "OilTanker10"||
 				hit.collider.gameObject.tag == "OilTanker11"||
 				hit.collider.gameObject.tag == "OilTanker12"
-			        ){
+			        )){
 				isTime = true;
 				GameObject droneExp =  (GameObject)Instantiate (droneExplosion, hitPosition,transform.rotation);
 				hit.transform.gameObject.SetActive(false);

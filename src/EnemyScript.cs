@@ -51,7 +51,7 @@ public class EnemyScript : MonoBehaviour {
                 }
             Rigidbody bulletClone = (Rigidbody) Instantiate(bullet,enemyTurretPosition.position,enemyTurretPosition.rotation);
             bulletClone.transform.LookAt(navTarget.transform);
-            bulletClone.rigidbody.AddForce(transform.forward*25000);
+            bulletClone.rigidbody.AddForce(bulletClone.transform.forward*25000);
             // Bullets last half a second whether or not they hit.
             Destroy(bulletClone.gameObject,0.5f);
             nextFire = Time.time+fireRate;

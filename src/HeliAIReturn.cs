@@ -19,7 +19,7 @@ public class HeliAIReturn : MonoBehaviour {
         delta.y += verticalDistance;
         // Moves at the smaller of proportional and capped speed, slowing as it nears a point
         // verticalDistance above the target.
-        transform.position += Vector3.Min(delta * Time.deltaTime, delta.normalized * maxMovementSpeed * Time.deltaTime);
+        transform.position += Vector3.ClampMagnitude(delta * Time.deltaTime, maxMovementSpeed * Time.deltaTime);
         // Cleared every frame so no helicopter enemies drop out while returning.
         HeliAI.heliEnemiesJumpOut = false;
         HeliScriptInvoke.shouldInstanteH_enemy = false;

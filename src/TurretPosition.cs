@@ -47,7 +47,7 @@ public class TurretPosition : MonoBehaviour
 		if(Application.platform == RuntimePlatform.Android)
 			GUI.DrawTexture (new Rect (SW-SH*0.237f-5,SH*0.7f-5, SH * 0.236f, SH * 0.236f), texFire);
 		
-		if(Application.platform!= RuntimePlatform.Android)
+		if(Application.platform!= RuntimePlatform.Android || !Input.GetKey (KeyCode.X))
 		{
 			for(int i =0; i<Input.touchCount; i++)
 			{

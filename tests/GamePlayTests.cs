@@ -86,6 +86,8 @@ public class GamePlayTests : Play
         Assert.Equal(37, GameControllerScript.cannonRocket);
         Do("platform Android", "wait 2", "key X");
         Assert.Equal(36, GameControllerScript.cannonRocket);
+        Do("wait 2", "touch 1180 580");
+        Assert.Equal(35, GameControllerScript.cannonRocket);
     }
 
     [Fact]
@@ -109,6 +111,11 @@ public class GamePlayTests : Play
         Assert.True(Logged("Sound tank shot"));
         var turret = Scene("Enemy2").GetComponentsInChildren(typeof(TargetEnemyTank))[0].transform;
         Assert.True(Vector3.Dot(turret.forward, (Player.position - turret.position).normalized) > 0.99f);
+        Scene("Enemy2").SetActive(false);
+        Do("key UpArrow 0.3", "key RightArrow 0.75", "key UpArrow 0.3");
+        float health = GameControllerScript.maxHealth;
+        Do("wait 3");
+        Assert.True(GameControllerScript.maxHealth < health);
     }
 
     [Fact]
@@ -164,7 +171,10 @@ public class GamePlayTests : Play
     public void HelicopterReturnsAboveItsTargetAndClearsTheHelicopterFlags()
     {
         HeliAI.heliEnemiesJumpOut = HeliScriptInvoke.shouldInstanteH_enemy = true;
-        Do("wait 10");
+        var start = Scene("Helicopter").transform.position;
+        Do("wait 1");
+        Assert.InRange(Vector3.Distance(Scene("Helicopter").transform.position, start), 4.9f, 5.01f);
+        Do("wait 11");
         Assert.False(HeliAI.heliEnemiesJumpOut || HeliScriptInvoke.shouldInstanteH_enemy);
         Assert.True(Vector3.Distance(Scene("Helicopter").transform.position, new Vector3(0, 15, 50)) < 1);
     }
@@ -335,6 +345,24 @@ public class GamePlayTests : Play
         Assert.False(Scene("Enemy1").activeInHierarchy);
         Assert.Equal(1, GameControllerScript.tankDestroyedCount);
         Assert.Equal(0, GameControllerScript.machineGunDestroyedCount);
+    }
+
+    [Fact]
+    public void OnAndroidTheDroneWaitsForATouch()
+    {
+        Do("platform Android", "click 1230 290", "wait 0.1");
+        Assert.False(Logged("Exception"));
+        Do("touch 640 100");
+        Assert.False(Scene("Enemy1").activeInHierarchy);
+    }
+
+    [Fact]
+    public void ADroneTapOnNothingExplodesAsAMiss()
+    {
+        Scene("Terrain").SetActive(false);
+        Do("click 1230 290", "click 200 600");
+        Assert.False(Logged("Exception"));
+        Assert.Equal(1, Copies("Drone Explosion"));
     }
 
     [Fact]
